@@ -180,6 +180,7 @@ public class AvatarScript : MonoBehaviour
                 if (AvatarSprite[i].name == _selectedAvatar)
                 {
                     selectedAvatar = AvatarSprite[i];
+                    increment = i;
 
                     //Here you loop the child of the Content transform which have all the prefab button instanciated and put the color white if not selected
                     Content.GetChild(i).GetComponent<Button>().image.color = selectedColor;
