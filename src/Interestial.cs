@@ -2,7 +2,7 @@ using UnityEngine;
 using admob;
 
 /// <summary>
-/// Tries to show one interstitial as the scene starts; Update adds nothing.
+/// Shows one interstitial as soon as it has loaded: at the start if it is ready by then, else from Update.
 /// </summary>
 public class Interestial : MonoBehaviour
 {
@@ -13,7 +13,7 @@ public class Interestial : MonoBehaviour
         // Test mode is on here, while the banner scene turns it off.
         Admob.Instance().setTesting(true);
         Admob.Instance().loadInterstitial();
-        // The interstitial is shown only if it is already ready at this check.
+        // Shown here if it is already ready; else Update shows it once it has loaded.
         if (Admob.Instance().isInterstitialReady())
         {
             Admob.Instance().showInterstitial();
@@ -23,6 +23,9 @@ public class Interestial : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        if (Admob.Instance().isInterstitialReady())
+        {
+            Admob.Instance().showInterstitial();
+        }
     }
 }

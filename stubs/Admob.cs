@@ -1,5 +1,5 @@
 // Stand-in for the AdMob ad plug-in (not its code): keeps the unit ids and "shows" an ad by printing a
-// line and keeping it in shown. No network.
+// line and keeping it in shown. No network: an interstitial loads over one frame, as a real load takes time.
 using System;
 using System.Collections.Generic;
 
@@ -13,7 +13,8 @@ namespace admob
     {
         static readonly Admob instance = new Admob();
         string bannerId, interstitialId;
-        bool testing, interstitialReady;
+        bool testing;
+        int readyFrame = -1;
         public readonly List<string> shown = new List<string>();
 
         public static Admob Instance() => instance;
@@ -31,13 +32,13 @@ namespace admob
             if (bannerId != "") Show($"banner {size} {position} {marginY} {instanceName}");
         }
 
-        public void loadInterstitial() => interstitialReady = interstitialId != "";
+        public void loadInterstitial() => readyFrame = interstitialId != "" ? UnityEngine.Engine.frame + 1 : -1;
 
-        public bool isInterstitialReady() => interstitialReady;
+        public bool isInterstitialReady() => readyFrame >= 0 && UnityEngine.Engine.frame >= readyFrame;
 
         public void showInterstitial()
         {
-            interstitialReady = false;
+            readyFrame = -1;
             Show("interstitial " + interstitialId);
         }
 

@@ -152,7 +152,7 @@ namespace UnityEngine
         public static bool quit;
         static readonly List<Routine> routines = new List<Routine>();
         static double time;
-        static int frame;
+        internal static int frame;
 
         class Routine
         {

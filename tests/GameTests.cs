@@ -237,7 +237,9 @@ public class GameTests
     {
         Start();
         Assert.Equal("banner Banner BOTTOM_CENTER 5 defaultBanner", Admob.Instance().shown.Last());
+        int count = Admob.Instance().shown.Count;
         Start("", 2);
-        Assert.Equal("interstitial ca-app-pub-3940256099942544/6300978111 (test)", Admob.Instance().shown.Last());
+        Do("wait 1");
+        Assert.Equal("interstitial ca-app-pub-3940256099942544/6300978111 (test)", Admob.Instance().shown.Skip(count).Single());
     }
 }
