@@ -12,7 +12,7 @@ public class HomeScript : MonoBehaviour
     /// <summary>
     /// Count of lobby players shown; reaching 8 fills the lobby and starts loading scene 4.
     /// </summary>
-    int RandomValue = 1;
+    int PlayerCount = 1;
 
 
 
@@ -29,9 +29,9 @@ public class HomeScript : MonoBehaviour
     public GameObject FakeMultiPanel;
     public GameObject AvatarPanel;
     public Text playerJoinText;
-    float Timer, Timer2, Timer3, Timer4, AvatarTimer;
+    float JoinTimer, LeaveTimer, ClosedTimer, OfflineTimer, AvatarTimer;
 
-    float Rntimer1, Rntimer2;
+    float JoinDelay, LeaveDelay;
 
     public GameObject CancelBtn, NoNetworkPanel;
 
@@ -59,9 +59,9 @@ public class HomeScript : MonoBehaviour
     {
         // Integer Random.Range excludes the max: count starts at 1–6, first join delay is 0–7 s,
         // first leave delay is 10–24 s.
-        RandomValue = Random.Range(1, 7);
-        Rntimer1 = Random.Range(0, 8);
-        Rntimer2 = Random.Range(10, 25);
+        PlayerCount = Random.Range(1, 7);
+        JoinDelay = Random.Range(0, 8);
+        LeaveDelay = Random.Range(10, 25);
 
         if (PlayerPrefs.HasKey(playerMaxLevel))
         {
@@ -95,9 +95,9 @@ public class HomeScript : MonoBehaviour
         AvatarTimer+=Time.deltaTime;
         if(AvatarTimer>.5f)
         {
-            AvatarButton.interactable = true; ;
-            PlayBotButton.interactable = true; ;
-            OnlinePlayerButton.interactable = true; ;
+            AvatarButton.interactable = true;
+            PlayBotButton.interactable = true;
+            OnlinePlayerButton.interactable = true;
         }
         ToastTimer += Time.deltaTime;
         if (ToastTimer>2f&&isToast)
@@ -113,37 +113,37 @@ public class HomeScript : MonoBehaviour
 
         if (!FakeMultiPanel.activeSelf)
         {
-            Timer3 += Time.deltaTime;
+            ClosedTimer += Time.deltaTime;
         }
 
         if (FakeMultiPanel.activeSelf)
         {
-            Timer3 = 0;
-            Timer += Time.deltaTime;
-            Timer2 += Time.deltaTime;
+            ClosedTimer = 0;
+            JoinTimer += Time.deltaTime;
+            LeaveTimer += Time.deltaTime;
 
-            // Joins come every Rntimer1 seconds and leaves every Rntimer2 seconds, and both stop
+            // Joins come every JoinDelay seconds and leaves every LeaveDelay seconds, and both stop
             // once the lobby is full. A delay of 0 adds another player on the next frame.
-            if (Timer >= Rntimer1 && RandomValue != 8)
+            if (JoinTimer >= JoinDelay && PlayerCount != 8)
             {
-                RandomValue++;
+                PlayerCount++;
                
-                Rntimer1 = Random.Range(0, 10);
-                Timer = 0;
+                JoinDelay = Random.Range(0, 10);
+                JoinTimer = 0;
             }
 
-            if (Timer2 >= Rntimer2 && RandomValue != 8)
+            if (LeaveTimer >= LeaveDelay && PlayerCount != 8)
             {
-                RandomValue--;
+                PlayerCount--;
                
-                Rntimer2 = Random.Range(10, 25);
-                Timer2 = 0;
+                LeaveDelay = Random.Range(10, 25);
+                LeaveTimer = 0;
             }
 
 
-            if(RandomValue>=8)
+            if(PlayerCount>=8)
             {
-                RandomValue=8;
+                PlayerCount=8;
                
                 StartCoroutine(GoToFakeNetworkingLevel());
             }
@@ -153,17 +153,17 @@ public class HomeScript : MonoBehaviour
             if (InternetChecker.instance.internetConnectBool)
             {
                 // The leave step can bring the count to 0.
-                if (RandomValue < 1) RandomValue = 1;
+                if (PlayerCount < 1) PlayerCount = 1;
                 playerJoinText.gameObject.SetActive(true);
-                playerJoinText.text = "Online  Player  " + RandomValue + " / 8  Joining";
-                Timer4 = 0;
+                playerJoinText.text = "Online  Player  " + PlayerCount + " / 8  Joining";
+                OfflineTimer = 0;
 
             }
             else
             {
                 // Seconds spent offline with the lobby open. WaitNoNetwork closes the lobby after
                 // more than 5 s.
-                Timer4 += Time.deltaTime;
+                OfflineTimer += Time.deltaTime;
                 StartCoroutine(WaitNoNetwork());
                 playerJoinText.gameObject.SetActive(false);
             }
@@ -199,19 +199,19 @@ public class HomeScript : MonoBehaviour
         InternetChecker.instance.checkAgain = false;
         InternetChecker.instance.NetCheck();
         FakeMultiPanel.SetActive(true);
-        // Timer3 counts time with the lobby closed. After 5 s a fresh count is drawn; otherwise
+        // ClosedTimer counts time with the lobby closed. After 5 s a fresh count is drawn; otherwise
         // the last count carries on.
-        if (Timer3>=5)
+        if (ClosedTimer>=5)
         {
-            RandomValue = Random.Range(1, 7);
+            PlayerCount = Random.Range(1, 7);
         }
 
         if (InternetChecker.instance.internetConnectBool)
         {
 
-            if (RandomValue<1) RandomValue=1;
+            if (PlayerCount<1) PlayerCount=1;
             playerJoinText.gameObject.SetActive(true);
-            playerJoinText.text = "Online  Player  " + RandomValue + " / 8  Joining";
+            playerJoinText.text = "Online  Player  " + PlayerCount + " / 8  Joining";
         }
         else
         {
@@ -237,8 +237,8 @@ public class HomeScript : MonoBehaviour
 
         FakeMultiPanel.SetActive(false);
         // New delays for the next time the lobby opens.
-        Rntimer1 = Random.Range(0, 10);
-        Rntimer2 = Random.Range(10, 25);
+        JoinDelay = Random.Range(0, 10);
+        LeaveDelay = Random.Range(10, 25);
         InternetChecker.instance.checkAgain = false;
         InternetChecker.instance.canceled = true;
 
@@ -264,13 +264,13 @@ public class HomeScript : MonoBehaviour
     {
         yield return new WaitForSeconds(0);
 
-        if(Timer4>5&&!InternetChecker.instance.internetConnectBool)
+        if(OfflineTimer>5&&!InternetChecker.instance.internetConnectBool)
         {
             NoNetworkPanel.SetActive(true);
             FakeMultiPanel.SetActive(false);
-            RandomValue = Random.Range(1, 7);
+            PlayerCount = Random.Range(1, 7);
 
-            Timer4 = 0;
+            OfflineTimer = 0;
         }
     }
 
@@ -291,7 +291,7 @@ public class HomeScript : MonoBehaviour
             NoNetworkPanel.SetActive(true);
             FakeMultiPanel.SetActive(false);
 
-            Timer4 = 0;
+            OfflineTimer = 0;
         }
     }
 
