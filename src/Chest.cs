@@ -39,7 +39,7 @@ public class Chest : MonoBehaviour {
 		// Ticks are 100 ns, 10000 per millisecond; msToWait 7000 is 7 seconds.
 		ulong diff=((ulong)DateTime.Now.Ticks-lastChestOpen);
 		ulong m=diff/TimeSpan.TicksPerMillisecond;
-		float secondLeft=(float)(msToWait-m)/1000.0f;
+		float secondLeft=(msToWait-m)/1000.0f;
 		if (secondLeft<0)
 		{
 			// Readiness check also writes the timer text.
@@ -60,7 +60,7 @@ public class Chest : MonoBehaviour {
 			} else {
 				ulong diff = ((ulong)DateTime.Now.Ticks - lastChestOpen);
 				ulong m = diff / TimeSpan.TicksPerMillisecond;
-				float secondLeft = (float)(msToWait - m) / 1000.0f;
+				float secondLeft = (msToWait - m) / 1000.0f;
 				string r = "Time Left : ";
 				// E.g. 3725.4 s left shows "1h  02m  05s".
 				r += ((int)secondLeft / 3600).ToString () + "h  ";

@@ -13,7 +13,7 @@ public class DragCorrector : MonoBehaviour
         // Scales the threshold with screen density, e.g. 300 dpi gives 6 * 300 / 30 = 60 pixels;
         // integer maths truncates, and dpi 0 gives 0.
         dragTH = baseTH * (int)Screen.dpi / basePPI;
-        EventSystem es = (EventSystem)this.GetComponent<EventSystem>();
+        EventSystem es = GetComponent<EventSystem>();
         // The EventSystem must be on this same GameObject, or nothing changes.
         if (es)
         {
